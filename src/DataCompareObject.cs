@@ -307,7 +307,7 @@ namespace ZENROVIA.Audit.DataCompare
                 dataRow[MatchStatusColumnName] = rowViews[0][MatchStatusColumnName];
                 return;
             }
-            dataRow[MatchStatusColumnName] = (int)MatchStatus.Multi;
+            dataRow[MatchStatusColumnName] = (int)MatchStatus.MultiMatch;
         }
         /// <summary>
         /// A duplicate link is a constraint error and is rethrown with its own message; any other

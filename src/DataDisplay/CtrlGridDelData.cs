@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraEditors.Repository;
 namespace ZENROVIA.Audit.DataCompare.DataDisplay
 {

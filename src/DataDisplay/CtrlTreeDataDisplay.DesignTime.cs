@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections.Generic;
 using DevExpress.XtraBars;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ZENROVIA.Audit.DataCompare.UI;
 using ZENROVIA.Audit.Budget.Contracts;
 using ZENROVIA.Plover.Log;
 using ZENROVIA.Plover.Forms.MessageBox;
@@ -12,7 +11,6 @@ using ZENROVIA.Plover.AccessControl;
 using ZENROVIA.Plover.Protocol;
 using System.Text;
 using ZENROVIA.Audit.DataCompare.DataAccess;
-using ZENROVIA.Data;
 
 namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using ZENROVIA.Audit.DataCompare.BusinessObject;
 
 namespace ZENROVIA.Audit.DataCompare.UIForm
 {

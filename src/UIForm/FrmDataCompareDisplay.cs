@@ -884,6 +884,7 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             try
             {
                 this.dataCompare = dataCompare;
+                m_IsNewAccountCompare = true;
                 this.dataCompare.InitDefaultColor();
                 RefreshData();
                 SetGridViewColor(grvSrc);
