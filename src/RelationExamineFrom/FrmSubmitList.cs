@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ZENROVIA.Audit.Budget.Contracts;
 using ZENROVIA.Plover.Forms.MessageBox;
@@ -68,12 +69,20 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
                 .GetBudgetRelationExamineData(string.Empty).Tables[0];
             table.Columns.Remove("SubmitBody");
             grdSubmit.DataSource = table;
-            grvSubmit.Columns["ID"].Visible = false;
-            grvSubmit.Columns["SubmitTitle"].Caption = "标题";
-            grvSubmit.Columns["Submitter"].Caption = "提交人";
-            grvSubmit.Columns["SubmitTime"].Caption = "提交时间";
-            grvSubmit.Columns["ExamineStatus"].Caption = "审核状态";
-            grvSubmit.Columns["Suggestion"].Caption = "审核意见";
+            GetColumn(table, "ID").Visible = false;
+            GetColumn(table, "SubmitTitle").Caption = "标题";
+            GetColumn(table, "Submitter").Caption = "提交人";
+            GetColumn(table, "SubmitTime").Caption = "提交时间";
+            GetColumn(table, "ExamineStatus").Caption = "审核状态";
+            GetColumn(table, "Suggestion").Caption = "审核意见";
+        }
+
+        /// <summary>
+        /// 表格列按字段的实际名称查找（数据库返回的列名大小写可能不同）。
+        /// </summary>
+        private GridColumn GetColumn(DataTable table, string columnName)
+        {
+            return grvSubmit.Columns[table.Columns[columnName].ColumnName];
         }
 
         private void Accept()

@@ -117,7 +117,6 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            Validate();
             for (int i = 0; i < dataSouce.Rows.Count; i++)
             {
                 if (true.Equals(dataSouce.Rows[i][CheckedColumnName]))

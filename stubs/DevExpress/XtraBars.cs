@@ -267,11 +267,13 @@ namespace DevExpress.XtraBars
             foreach (ToolStripItem part in new ToolStripItem[] { Separator, CaptionLabel, Main })
             {
                 if (part == null) continue;
-                index = Math.Min(index, items.IndexOf(part));
+                int at = items.IndexOf(part);
+                if (at >= 0) index = Math.Min(index, at);
                 items.Remove(part);
-                // A popup menu serving as the drop-down lives on after this link.
+                // A popup menu serving as the drop-down lives on after this link; the button gets a
+                // throwaway drop-down to dispose instead (Mono refuses null there).
                 ToolStripSplitButton splitButton = part as ToolStripSplitButton;
-                if (splitButton != null && splitButton.DropDown is PopupMenu) splitButton.DropDown = null;
+                if (splitButton != null && splitButton.DropDown is PopupMenu) splitButton.DropDown = new ToolStripDropDownMenu();
                 part.Dispose();
             }
             Separator = null;
