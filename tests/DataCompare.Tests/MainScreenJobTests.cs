@@ -164,9 +164,7 @@ namespace ZENROVIA.Audit.DataCompare.Tests
                 Assert.Equal(MatchStatus.UnMatch, Screen.Status(screen.Src("30107")));
                 Assert.Equal(MatchStatus.AutoMatch, Screen.Status(screen.Dest("51010201")));
                 Assert.Equal(9, screen.Data.Data.MatchedDataTable.Rows.Count);
-                StyleFormatCondition autoColour = Ui.Conditions(screen.SrcView)
-                    .Last(c => Convert.ToInt32(c.Value1) == (int)MatchStatus.AutoMatch);
-                Assert.Equal(Color.Green.ToArgb(), autoColour.Appearance.ForeColor.ToArgb());
+                Assert.Equal(Color.Green.ToArgb(), screen.AutoMatchForeColor().ToArgb());
             });
         }
 
@@ -354,9 +352,7 @@ namespace ZENROVIA.Audit.DataCompare.Tests
                 }
 
                 Assert.Equal(Color.Blue.ToArgb().ToString(), screen.Data.Data.Variable["AutoMatchcForeColor"]);
-                StyleFormatCondition autoColour = Ui.Conditions(screen.SrcView)
-                    .Last(c => Convert.ToInt32(c.Value1) == (int)MatchStatus.AutoMatch);
-                Assert.Equal(Color.Blue.ToArgb(), autoColour.Appearance.ForeColor.ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), screen.AutoMatchForeColor().ToArgb());
             });
         }
 

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
@@ -127,6 +130,15 @@ namespace ZENROVIA.Audit.DataCompare.Tests
         public void DesMenuClick(string caption)
         {
             Ui.ClickMenu(DesMenu, Des, caption);
+        }
+
+        /// <summary>The fore colour the source grid gives auto-matched rows: its last condition for them.</summary>
+        public Color AutoMatchForeColor()
+        {
+            object conditions = SrcView.FormatConditions;
+            IEnumerable<StyleFormatCondition> added = (IEnumerable<StyleFormatCondition>)conditions.GetType()
+                .GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(conditions);
+            return added.Last(c => Convert.ToInt32(c.Value1) == (int)MatchStatus.AutoMatch).Appearance.ForeColor;
         }
 
         /// <summary>The keys of the target rows that the target's view shows now.</summary>

@@ -172,14 +172,6 @@ namespace ZENROVIA.Audit.DataCompare.Tests
             return captions;
         }
 
-        /// <summary>The row colour conditions of a grid view, in the order they were added.</summary>
-        public static IEnumerable<DevExpress.XtraGrid.StyleFormatCondition> Conditions(DevExpress.XtraGrid.Views.Grid.GridView view)
-        {
-            object conditions = view.FormatConditions;
-            return (IEnumerable<DevExpress.XtraGrid.StyleFormatCondition>)conditions.GetType()
-                .GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(conditions);
-        }
-
         /// <summary>The editor control (CheckBox, ComboBox, TextBox) that shows a bar edit item.</summary>
         public static T Editor<T>(Control root, BarEditItem item) where T : Control
         {
