@@ -58,7 +58,6 @@ namespace ZENROVIA.Audit.DataCompare.UIUserControl
             SubTitle = "请输入预算数据和会计数据的年度、单位及账簿编号。";
             Next = new CtrlFinish(dataCompare);
             ShowValues(isNew);
-            InitControlStatue(isNew);
         }
 
         #endregion
