@@ -1,6 +1,7 @@
 using System.IO;
 using ZENROVIA.Audit.Budget.Contracts;
 using ZENROVIA.Audit.Utils.Common.PersonSpace;
+using ZENROVIA.Plover.Forms.MessageBox;
 using ZENROVIA.Plover.Protocol;
 
 namespace ZENROVIA.Audit.DataCompare
@@ -52,26 +53,32 @@ namespace ZENROVIA.Audit.DataCompare
       { 
         return false; 
       }
+      finally
+      {
+        fs.Dispose();
+      }
       return false;
     }
 
     public DataCompareObject Open()
     {
       DataCompareObject result = new DataCompareObject();
-      FrmPersonalSpaceOpenOrSave fs = new FrmPersonalSpaceOpenOrSave(SpaceElementsType.DataCompare);
-      fs.Folder = Space.RootFolder;
-      // Cancelling returns null, the same value as unreadable content below, so callers cannot
-      // tell the two apart.
-      if (!(fs.ShowDialog() == System.Windows.Forms.DialogResult.OK)) return null;
-      try
+      using (FrmPersonalSpaceOpenOrSave fs = new FrmPersonalSpaceOpenOrSave(SpaceElementsType.DataCompare))
       {
-        StringReader strreader = new StringReader(fs.SelectedFile.Content);
-        result.Data.ReadXml(strreader);
-        return result;
-      }
-      catch 
-      {
-        return null; 
+        fs.Folder = Space.RootFolder;
+        // Cancelling returns null, as does unreadable content below, which the user is told of.
+        if (!(fs.ShowDialog() == System.Windows.Forms.DialogResult.OK)) return null;
+        try
+        {
+          StringReader strreader = new StringReader(fs.SelectedFile.Content);
+          result.Data.ReadXml(strreader);
+          return result;
+        }
+        catch (System.Exception ex)
+        {
+          SysMessageBox.ShowError(string.Format("打开数据比较文件失败，详细信息为：{0}", ex.Message));
+          return null; 
+        }
       }
     }
 

@@ -358,15 +358,15 @@ namespace ZENROVIA.Audit.DataCompare
             return dataRow;
         }
         /// <summary>
-        /// Value types are written bare and other types quoted, e.g. an Int32 column with 5 gives
-        /// "Id = 5" and a String gives "Name = 'x'". typeName must resolve with Type.GetType or the
-        /// IsValueType call fails.
+        /// Value types other than DateTime are written bare and the rest quoted, e.g. an Int32
+        /// column with 5 gives "Id = 5" and a String or DateTime gives "Name = 'x'". typeName must
+        /// resolve with Type.GetType or the IsValueType call fails.
         /// </summary>
         public string GetEqualExpress(string typeName,string columnName,string columnValue)
         {
             Type dataType = Type.GetType(typeName);
             string strTemp = columnName + " = {0}";
-            if (dataType.IsValueType)
+            if (dataType.IsValueType && dataType != typeof(DateTime))
             {
                 strTemp = string.Format(strTemp, columnValue);
             }
@@ -485,14 +485,14 @@ namespace ZENROVIA.Audit.DataCompare
         }
         /// <summary>
         /// Starts from "1=2" so an empty word list matches no row; each word adds a LIKE with
-        /// wildcards on both sides.
+        /// wildcards on both sides, its own wildcard characters matching as plain text.
         /// </summary>
         public static string GetFilter(string columnName, string[] words)
         {
             string condition = "1=2 ";
             foreach (string word in words)
             {
-                condition += string.Format(" OR {0} like {1} ", columnName, SqlHelper.QuotedStr("%" + word + "%"));
+                condition += string.Format(" OR {0} like {1} ", columnName, SqlHelper.QuotedStr("%" + SqlHelper.EscapeLike(word) + "%"));
             }
             return condition;
         }
@@ -507,7 +507,7 @@ namespace ZENROVIA.Audit.DataCompare
         /// </summary>
         public string[] FilterDataView(DataView dataView, string columnName, string s,bool fireAgain)
         {
-            string condition = string.Format("{0} like {1}", columnName, SqlHelper.QuotedStr("%" + s + "%"));
+            string condition = string.Format("{0} like {1}", columnName, SqlHelper.QuotedStr("%" + SqlHelper.EscapeLike(s) + "%"));
             dataView.RowFilter = condition;
             if (dataView.Count > 0 && !fireAgain)
             {

@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace ZENROVIA.Audit.DataCompare.DataAccess
 {
     public static class SqlHelper
@@ -8,6 +10,15 @@ namespace ZENROVIA.Audit.DataCompare.DataAccess
         public static string QuotedStr(string value)
         {
             return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// Brackets the wildcard characters of a LIKE pattern so they match themselves: a*b[1]
+        /// gives a[*]b[[]1[]].
+        /// </summary>
+        public static string EscapeLike(string value)
+        {
+            return Regex.Replace(value ?? string.Empty, @"[*%\[\]]", "[$0]");
         }
     }
 }

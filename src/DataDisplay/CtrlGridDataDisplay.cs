@@ -121,6 +121,7 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
             //隐藏匹配状态类
             gridView.Columns[DataCompareObject.MatchStatusColumnName].Visible = false;
             RefleshColor();
+            gridView.GroupSummary.Clear();
             GridGroupSummaryItem summaryGroup = gridView.GroupSummary.Add();
             var ndt = gridView.DataSource as DataView;
             // Group rows show a count taken on the first column of the table.
@@ -193,6 +194,9 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
         /// </summary>
         protected override void RefleshColor()
         {
+            // The conditions of an earlier call are replaced, so a reused control shows the
+            // current colours.
+            gridView.FormatConditions.Clear();
             //自动匹配
             StyleFormatCondition formatcon1 = new StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, gridView.Columns["MatchStatus"], null, MatchStatus.AutoMatch);
             // Colours are stored as signed ARGB integers in text form. For example, "-65536" is

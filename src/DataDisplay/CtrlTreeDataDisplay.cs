@@ -255,13 +255,13 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
         protected override void RefleshColor()
         {
             // Each match status gets a whole-row style; the colours are stored as ARGB integers in
-            // settings, and a missing or non-numeric value throws.
+            // settings, and a missing or non-numeric value throws. The styles of an earlier call
+            // are replaced, so a reused control shows the current colours.
+            treeList.FormatConditions.Clear();
             StyleFormatCondition autoMatchStyle = new StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, treeList.Columns["MatchStatus"], null,MatchStatus.AutoMatch);
             autoMatchStyle.Appearance.BackColor = Color.FromArgb(Convert.ToInt32(Data.Data.Variable["AutoMatchcBackColor"]));
             autoMatchStyle.Appearance.ForeColor = Color.FromArgb(Convert.ToInt32(Data.Data.Variable["AutoMatchcForeColor"]));
             autoMatchStyle.ApplyToRow = true;
-            // Conditions are added, not replaced, so each call appends another set on top of the
-            // earlier ones.
             treeList.FormatConditions.Add(autoMatchStyle);
             StyleFormatCondition manuMatchStyle = new StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal, treeList.Columns["MatchStatus"], null, MatchStatus.ManuMatch);
             manuMatchStyle.Appearance.BackColor = Color.FromArgb(Convert.ToInt32(Data.Data.Variable["ManuMatchBackColor"]));
@@ -300,7 +300,8 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
         }
 
         /// <summary>
-        /// Returns the focused row followed by all its descendants in depth-first order.
+        /// Returns the focused row followed by all its descendants in depth-first order; with no
+        /// focused node, an empty array.
         /// </summary>
         public override DataRow[] GetNextChild()
         {
@@ -310,7 +311,10 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
             {
                 rowlist.Add(drwTemp.Row);
             }
-            GetChild(this.treeList.FocusedNode, ref rowlist);
+            if (this.treeList.FocusedNode != null)
+            {
+                GetChild(this.treeList.FocusedNode, ref rowlist);
+            }
             return rowlist.ToArray();
         }
 
@@ -354,7 +358,8 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
         {
             List<DataRow> rowList = new List<DataRow>();
             List<TreeListNode> nodeList = new List<TreeListNode>();
-            // This map is never filled, so every child goes through the branch that adds its row.
+            // A child already collected under another selected node is passed through, not added
+            // again.
             Dictionary<TreeListNode, DataRow> nodeRows = new Dictionary<TreeListNode, DataRow>();
             foreach (TreeListNode node in treeList.Selection)
             {
@@ -376,6 +381,7 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
                 {
                     DataRow curRow = (this.treeList.GetDataRecordByNode(curNode) as System.Data.DataRowView).Row;
                     rowList.Add(curRow);
+                    nodeRows.Add(curNode, curRow);
                     GetSub(curNode, rowList, nodeRows);
                 }
             }

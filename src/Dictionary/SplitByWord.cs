@@ -14,10 +14,10 @@ namespace ZENROVIA.Audit.DataCompare.Dictionary
         /// </summary>
         private static void DeleteKeyWord(ArrayList arrayList, WordDictionary _dictionary)
         {
-            // Walks up to but not including the last entry, so a trailing single character is
-            // never removed or merged.
+            // Walks every entry, so a trailing stop-character is removed too; the last entry has
+            // nothing after it to merge.
             int i = 0;
-            while (i < arrayList.Count - 1)
+            while (i < arrayList.Count)
             {
                 string currString = (string)arrayList[i];
                 if (currString.Length == 1) //单字，查词典

@@ -84,17 +84,19 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
             //重绘前需要释放一下数据源；
             grvSrc.Columns.Clear();
             grdSrc.DataSource = dataCompareObj.Data.SrcDataTable.DefaultView;
+            CtrlBaseDataDisplay oldDesControl = m_DesDisplayControl;
             m_DesDisplayControl = CreateDesDisplayControl();
 
             m_DesDisplayControl.RefleshDataSource(string.Empty);
             //目标重绘列settings的时候需要绑定匹配状态；
             //目标重绘列settings的时候需要保证目标列表格的dataSource已经赚好；
             m_DesDisplayControl.RefleshDataCompareControlSettings();
-            // The control is swapped into the tab only when a new instance was created. A reused
-            // control is already hosted there.
+            // The control is swapped into the tab only when a new instance was created, and the
+            // one it replaces is disposed. A reused control is already hosted there.
             if (m_NeedChangeDesControl)
             {
                 tpDes.Controls.Clear();
+                if (oldDesControl != null) oldDesControl.Dispose();
                 tpDes.Controls.Add(m_DesDisplayControl);
                 m_DesDisplayControl.Dock = DockStyle.Fill;
             }
@@ -190,6 +192,8 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
         /// <param name="gridView"> 父表控件的引用</param>
         private void SetColor(GridView gridView)
         {
+            // The conditions of the previous file are replaced, so each load colours afresh.
+            gridView.FormatConditions.Clear();
             //自动匹配的背景颜色
             StyleFormatCondition condAutoMatch = new StyleFormatCondition(
                 FormatConditionEnum.Equal,

@@ -118,10 +118,11 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
             //添加源表定义
             foreach (DataCompareDataSet.PrimaryKeySrcRow row in compareObject.Data.PrimaryKeySrc.Rows)
             {
-                // The column must exist in the source schema; with no match, rows[0] throws an
-                // IndexOutOfRangeException, which the caller's NullReferenceException handler does
-                // not catch.
+                // The column must exist in the source schema; a missing one is reported the same way
+                // as a missing business table.
                 rows = srcDt.Select("column_name='" + row.ColumnName + "'");
+                if (rows.Length == 0)
+                    throw new NullReferenceException("业务表中不存在列" + row.ColumnName + "。");
                 typeString = rows[0]["data_type"].ToString();
                 if (typeString == "decimal")
                 {
@@ -146,6 +147,8 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
             foreach (DataCompareDataSet.PrimaryKeyDesRow row in compareObject.Data.PrimaryKeyDes.Rows)
             {
                 rows = desDt.Select("column_name='" + row.ColumnName + "'");
+                if (rows.Length == 0)
+                    throw new NullReferenceException("业务表中不存在列" + row.ColumnName + "。");
                 typeString = rows[0]["data_type"].ToString();
                 if (typeString == "decimal")
                 {
@@ -209,10 +212,12 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
                 return DialogResult.Cancel;
             }
 
-            FrmSuggestion frm = new FrmSuggestion();
-            frm.CompareObject = compareObject;
-            frm.LoadInfo(id);
-            return frm.ShowDialog();
+            using (FrmSuggestion frm = new FrmSuggestion())
+            {
+                frm.CompareObject = compareObject;
+                frm.LoadInfo(id);
+                return frm.ShowDialog();
+            }
         }
         #endregion
 
@@ -258,9 +263,8 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
                 catch
                 {
                     SysMessageBox.ShowInformation("信息保存失败！");
-                    // A failed save still closes the dialog with OK, so callers cannot tell
-                    // success from failure by the result alone.
-                    this.DialogResult = DialogResult.OK;
+                    // A failed save closes the dialog with Cancel, so the caller reports no verdict.
+                    this.DialogResult = DialogResult.Cancel;
                     LogRecorder.WriteInfo(new LogMessage(userID, string.Empty,
                         String.Format(strInfo, "审核失败", "审核" + submitTitle), "审核", "预算数据与会计数据关联"));
                     return;
@@ -284,8 +288,8 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
                     }
                     catch (NullReferenceException ex)
                     {
-                        // A missing business table aborts the insert and leaves the dialog open,
-                        // although the approval has already been saved.
+                        // A missing business table or key column aborts the insert and leaves the
+                        // dialog open, although the approval has already been saved.
                         ZENROVIA.Plover.Forms.MessageBox.SysMessageBox.ShowError(ex.Message);
                         return;
                     }

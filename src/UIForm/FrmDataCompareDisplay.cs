@@ -378,6 +378,7 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             grvSrc.Columns.Clear();
 
             DataView view = dataCompare.Data.SrcDataTable.DefaultView;
+            CtrlBaseDataDisplay oldDesControl = m_DesDisplayControl;
             m_DesDisplayControl = CreateDesDisplayControl();
 
             m_DesDisplayControl.RefleshDataSource(GetDesDisplayFilterString());
@@ -386,9 +387,10 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
 
             if (m_NeedChangeDesControl)
             {
-                // The tab is only rebuilt when a new control type was created. A reused control is
-                // already hosted there.
+                // The tab is only rebuilt when a new control type was created, and the control it
+                // replaces is disposed. A reused control is already hosted there.
                 this.tpDes.Controls.Clear();
+                if (oldDesControl != null) oldDesControl.Dispose();
                 this.tpDes.Controls.Add(m_DesDisplayControl);
             }
 
@@ -554,6 +556,7 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             // BestFit measures only the first 100 rows, which keeps it fast on large tables.
             gridView.BestFitMaxRowCount = 100;
             gridView.BestFitColumns();
+            gridView.GroupSummary.Clear();
             GridGroupSummaryItem summaryItem = gridView.GroupSummary.Add();
             DataView view = gridView.DataSource as DataView;
             summaryItem.FieldName = view.Table.Columns[0].ColumnName;
@@ -567,6 +570,8 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
         /// <param name="gridView"></param>
         private void SetGridViewColor(GridView gridView)
         {
+            // The conditions of an earlier call are replaced, so only the current colours apply.
+            gridView.FormatConditions.Clear();
             StyleFormatCondition con = new StyleFormatCondition(DevExpress.XtraGrid.FormatConditionEnum.Equal,
                                       gridView.Columns["MatchStatus"], null, MatchStatus.AutoMatch);
             con.Appearance.BackColor = System.Drawing.Color.FromArgb(Convert.ToInt32(dataCompare.Data.Variable["AutoMatchcBackColor"]));
@@ -718,9 +723,10 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
         /// <param name="words"></param>
         private void AddKeyWordToToolbar(string[] words)
         {
-            // The keyword bar is only rebuilt in auto-filter mode. Item 0 is the label, so
-            // cb_CheckedChanged reads the words starting at index 1.
-            if (!(bool)chkAutoFilter.EditValue) return;
+            // The keyword bar is only rebuilt in auto-filter mode, including while it is being
+            // ticked (IsAutoFilter). Item 0 is the label, so cb_CheckedChanged reads the words
+            // starting at index 1.
+            if (!((bool)chkAutoFilter.EditValue || IsAutoFilter)) return;
             barStatus.ItemLinks.Clear();
             BarStaticItem statusLabel = new BarStaticItem();
             statusLabel.Caption = "参与过滤的词组：";
@@ -1459,8 +1465,8 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
                 return;
             }
             // IsAutoFilter tracks the new value during EditValueChanging, before
-            // chkAutoFilter.EditValue is updated. GetDesDisplayFilterString checks both for that
-            // reason.
+            // chkAutoFilter.EditValue is updated. GetDesDisplayFilterString and AddKeyWordToToolbar
+            // check both for that reason.
             IsAutoFilter = (bool)e.NewValue;
             if ((bool)e.NewValue)
             {

@@ -144,6 +144,12 @@ namespace DevExpress.XtraGrid
             changed();
             return items.Count - 1;
         }
+
+        public void Clear()
+        {
+            items.Clear();
+            changed();
+        }
     }
 
     /// <summary>Held only: the grid shows no group rows.</summary>
@@ -163,6 +169,11 @@ namespace DevExpress.XtraGrid
             GridGroupSummaryItem item = new GridGroupSummaryItem();
             items.Add(item);
             return item;
+        }
+
+        public void Clear()
+        {
+            items.Clear();
         }
     }
 

@@ -255,5 +255,11 @@ namespace DevExpress.XtraTreeList.StyleFormatConditions
             items.AddRange(conditions);
             changed();
         }
+
+        public void Clear()
+        {
+            items.Clear();
+            changed();
+        }
     }
 }

@@ -270,6 +270,9 @@ namespace ZENROVIA.Audit.DataCompare.Tests
                 screen.DesMenuClick("取消关联下级科目");
                 Assert.Equal(MatchStatus.UnMatch, Screen.Status(screen.Src("30107")));
                 Assert.Equal(0, screen.Data.Data.MatchedDataTable.Rows.Count);
+
+                Ui.Editor<ComboBox>(screen.Form, Ui.Field<BarEditItem>(screen.Form, "cboFilter")).SelectedItem = "只显示手动匹配的数据";
+                Assert.Empty(screen.Des.GetNextChild());
             });
         }
 
@@ -314,6 +317,9 @@ namespace ZENROVIA.Audit.DataCompare.Tests
                 Ui.Click(screen.Form, "工资");
                 Ui.Click(screen.Form, "福利");
                 Assert.Empty(screen.ShownDes());
+
+                Ui.Editor<TextBox>(screen.Form, Ui.Field<BarEditItem>(screen.Form, "txtFilter")).Text = "会议*培训";
+                Assert.Equal(new[] { "50010203", "50010204" }, screen.ShownDes());
             });
         }
 

@@ -148,6 +148,17 @@ namespace ZENROVIA.Audit.DataCompare.Tests
             DataRow des = compare.Data.DesDataTable.Rows[1];
             Assert.Equal(" 1=2  or ( 1=1 and Code = 'S')", compare.GetRelationDataFilter(des));
             Assert.Equal(new[] { "S" }, Linked(compare, des));
+
+            DataCompareObject dated = new DataCompareObject();
+            dated.Data.PrimaryKeySrc.Rows.Add("Code", "SrcCode", "System.String");
+            dated.Data.PrimaryKeyDes.Rows.Add("Day", "DesDay", "System.DateTime");
+            dated.Data.SrcDataTable = Table("Code", typeof(string));
+            dated.Data.DesDataTable = Table("Day", typeof(DateTime));
+            DataRow code = dated.Data.SrcDataTable.Rows.Add("S", "会议", (int)MatchStatus.UnMatch);
+            dated.Data.DesDataTable.Rows.Add(new DateTime(2026, 1, 5), "办公费", (int)MatchStatus.UnMatch);
+            DataRow day = dated.Data.DesDataTable.Rows.Add(new DateTime(2026, 1, 6, 13, 30, 0), "会议费", (int)MatchStatus.UnMatch);
+            dated.MatchData(code, day, MatchStatus.ManuMatch);
+            Assert.Equal(new[] { day }, dated.GetRelationDataRows(code));
         }
 
         [Fact]
