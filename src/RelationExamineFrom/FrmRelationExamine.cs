@@ -253,18 +253,16 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
                 case "显示全部数据":
                     return string.Empty;
                 case "只显示匹配后的数据":
-                    // The status codes pair with the labels: 3 is unmatched, so "<> 3" keeps every
-                    // matched kind (auto 0, manual 1, multi 2). They must agree with the
-                    // MatchStatus values that SetColor colours by.
-                    return string.Format("{0} <> {1}", DataCompareObject.MatchStatusColumnName, 3);
+                    // Every matched kind: auto, manual and multi.
+                    return string.Format("{0} <> {1}", DataCompareObject.MatchStatusColumnName, (int)MatchStatus.UnMatch);
                 case "只显示未匹配的数据":
-                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, 3);
+                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, (int)MatchStatus.UnMatch);
                 case "只显示自动匹配的数据":
-                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, 0);
+                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, (int)MatchStatus.AutoMatch);
                 case "只显示手动匹配的数据":
-                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, 1);
+                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, (int)MatchStatus.ManuMatch);
                 case "只显示多匹配的数据":
-                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, 2);
+                    return string.Format("{0} = {1}", DataCompareObject.MatchStatusColumnName, (int)MatchStatus.MultiMatch);
                 default:
                     return string.Empty;
             }
