@@ -162,10 +162,10 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
         {
             // The stream is disposed whether or not the restore succeeds. A bad layout only logs
             // an error and shows a message, leaving the current layout in place.
-            Stream tmpLayStream = StringToStream(value);
+            Stream stream = StringToStream(value);
             try
             {
-                gridView.RestoreLayoutFromStream(tmpLayStream);
+                gridView.RestoreLayoutFromStream(stream);
             }
             catch (Exception ex)
             {
@@ -175,15 +175,15 @@ namespace ZENROVIA.Audit.DataCompare.RelationExamineFrom
             }
             finally
             {
-                tmpLayStream.Dispose();
+                stream.Dispose();
             }
         }
 
         private static Stream StringToStream(string value)
         {
-            MemoryStream personalView = new MemoryStream(Encoding.UTF8.GetBytes(value));
-            personalView.Position = 0;
-            return personalView;
+            MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(value));
+            stream.Position = 0;
+            return stream;
         }
 
         /// <summary>

@@ -528,13 +528,13 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
 
         private void HideColumns(string[] columnCaptions, GridView gridView)
         {
-            foreach (string disColumn in columnCaptions)
+            foreach (string caption in columnCaptions)
             {
-                foreach (GridColumn grid in gridView.Columns)
+                foreach (GridColumn column in gridView.Columns)
                 {
-                    if (grid.Caption.Equals(disColumn))
+                    if (column.Caption.Equals(caption))
                     {
-                        grid.Visible = false;
+                        column.Visible = false;
                     }
                 }
             }
@@ -1231,17 +1231,17 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
 
             // With exactly one related source row, the link is removed directly. Otherwise a
             // dialog lets the user pick which links to remove.
-            DataRow[] SrcRows = dataCompare.GetRelationDataRows(CurrentDesRow);
-            if (SrcRows != null && SrcRows.Length == 1)
+            DataRow[] srcRows = dataCompare.GetRelationDataRows(CurrentDesRow);
+            if (srcRows != null && srcRows.Length == 1)
             {
-                dataCompare.DelMatchData(SrcRows[0], CurrentDesRow);
+                dataCompare.DelMatchData(srcRows[0], CurrentDesRow);
             }
             else
             {
                 FrmDelRelation frm = new FrmDelRelation(new CtrlGridDelData());
                 frm.CurrentRow = CurrentDesRow;
                 frm.DataCompare = dataCompare;
-                frm.MatchedRows = SrcRows;
+                frm.MatchedRows = srcRows;
                 frm.IsSrc = true;
                 frm.MatchedView = grvSrc;
                 frm.DataSouce = dataCompare.Data.SrcDataTable.DefaultView.Table.Clone(); ;
@@ -1257,12 +1257,12 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             // Repeated "locate" on the same row steps through its related rows. With 3 related
             // rows the index goes 0, 1, 2, then the user is asked whether to wrap back to 0. A
             // different row restarts at 0.
-            DataRow[] SrcRows;
+            DataRow[] srcRows;
             int locateIndex = 0;
             if (CurrentDesRow.Equals(lastLocateRow) && lastDataRows != null)
             {
-                SrcRows = lastDataRows;
-                if (lastLocateIndex == SrcRows.Length - 1)
+                srcRows = lastDataRows;
+                if (lastLocateIndex == srcRows.Length - 1)
                 {
                     if (SysMessageBox.ShowQuestion("已经完成对关联数据的搜索，是否从头开始？") == DialogResult.No)
                     {
@@ -1273,8 +1273,8 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
                 else locateIndex = lastLocateIndex + 1;
             }
             else
-                SrcRows = dataCompare.GetRelationDataRows(CurrentDesRow);
-            if (SrcRows != null && SrcRows.Length > 0)
+                srcRows = dataCompare.GetRelationDataRows(CurrentDesRow);
+            if (srcRows != null && srcRows.Length > 0)
             {
                 // The source filter is cleared so the target row is guaranteed to have a grid
                 // handle. The filter is not restored afterwards.
@@ -1285,12 +1285,12 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
                     //取消源表过滤
                     dataCompare.Data.SrcDataTable.DefaultView.RowFilter = string.Empty;
                 }
-                int rowIndex = dataCompare.Data.SrcDataTable.Rows.IndexOf(SrcRows[locateIndex]);
+                int rowIndex = dataCompare.Data.SrcDataTable.Rows.IndexOf(srcRows[locateIndex]);
                 grvSrc.FocusedRowHandle = grvSrc.GetRowHandle(rowIndex);
             }
             lastLocateIndex = locateIndex;
             lastLocateRow = CurrentDesRow;
-            lastDataRows = SrcRows;
+            lastDataRows = srcRows;
         }
 
         private void Relation_ItemClick(object sender, ItemClickEventArgs e)
@@ -1603,19 +1603,19 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
         {
             // Removes every link of each child row under the focused tree node. A node without
             // children does nothing.
-            DataRow[] SrcRows = m_DesDisplayControl.GetCurrentSubRow();
-            if (SrcRows.Length > 0)
+            DataRow[] desRows = m_DesDisplayControl.GetCurrentSubRow();
+            if (desRows.Length > 0)
             {
                 StaticProgress.Show("正在取消关联，请稍后......");
             }
 
             //解除目标表与原表的数据绑定
-            foreach (DataRow SrcRow in SrcRows)
+            foreach (DataRow desRow in desRows)
             {
-                DataRow[] rows = dataCompare.GetRelationDataRows(SrcRow);
-                foreach (DataRow desRow in rows)
+                DataRow[] rows = dataCompare.GetRelationDataRows(desRow);
+                foreach (DataRow srcRow in rows)
                 {
-                    dataCompare.DelMatchData(desRow, SrcRow);
+                    dataCompare.DelMatchData(srcRow, desRow);
                 }
             }
             StaticProgress.Hide();
@@ -1641,12 +1641,12 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
                 this._fileID = frmSubmitList.FileID;
                 // The submitted comparison is stored as XML bytes in SubmitBody. It is loaded into
                 // a fresh DataCompareObject, so nothing from the previous comparison carries over.
-                DataTable dataSet = ((IDataCompareService)ServiceFactory.Instance.GetService<IBudgetCommonService>()).GetSubmitBodyOfBRE(_fileID).Tables[0];
-                if (dataSet.Rows.Count > 0)
+                DataTable table = ((IDataCompareService)ServiceFactory.Instance.GetService<IBudgetCommonService>()).GetSubmitBodyOfBRE(_fileID).Tables[0];
+                if (table.Rows.Count > 0)
                 {
                     MemoryStream stream = new MemoryStream();
 
-                    byte[] bytes = dataSet.Rows[0]["SubmitBody"] as byte[];
+                    byte[] bytes = table.Rows[0]["SubmitBody"] as byte[];
                     stream.Write(bytes, 0, bytes.Length);
                     stream.Position = 0;
                     dataCompare = null;
