@@ -92,8 +92,7 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
          // The filter is set on the table's shared DefaultView, so it also applies to anything
          // else bound to that view.
          Data.Data.DesDataTable.DefaultView.RowFilter = filter;
-          DataView mVIewOrder = (Data.Data.DesDataTable.DefaultView);
-            gridControl.DataSource = mVIewOrder;
+            gridControl.DataSource = Data.Data.DesDataTable.DefaultView;
             gridView.BestFitColumns();
             Dock = DockStyle.Fill;
         }
@@ -106,8 +105,7 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
         {
           // The query runs on the whole table, not the view. Ticked rows hidden by the filter are
           // still returned. The query needs the IsCheck column to exist in the table.
-          DataRow[] rowArray = (gridView.DataSource as DataView).Table.Select("IsCheck = True");
-          return rowArray;
+          return (gridView.DataSource as DataView).Table.Select("IsCheck = True");
         }
 
         /// <summary>
@@ -123,9 +121,9 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
             RefleshColor();
             gridView.GroupSummary.Clear();
             GridGroupSummaryItem summaryGroup = gridView.GroupSummary.Add();
-            var ndt = gridView.DataSource as DataView;
+            DataView view = gridView.DataSource as DataView;
             // Group rows show a count taken on the first column of the table.
-            summaryGroup.FieldName = ndt.Table.Columns[0].ColumnName;
+            summaryGroup.FieldName = view.Table.Columns[0].ColumnName;
             summaryGroup.SummaryType = DevExpress.Data.SummaryItemType.Count;
             summaryGroup.ShowInGroupColumnFooterName = summaryGroup.FieldName;
             try
@@ -291,7 +289,7 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
             {
                 return null;
             }
-            return (gridView.GetDataRow(gridView.FocusedRowHandle));
+            return gridView.GetDataRow(gridView.FocusedRowHandle);
         }
 
         private void AddCheckColumn(DataView dv)

@@ -768,7 +768,6 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             string desColumn = string.Empty;
             if (!string.IsNullOrEmpty(cboFields.EditValue.ToString()))
             {
-                string bar = cboFields.EditValue.ToString();
                 string selectExpress = string.Format("DesColumn = {0}", SqlHelper.QuotedStr(cboFields.EditValue.ToString()));
                 DataRow[] foundArray = dataCompare.Data.AutoMatch.Select(selectExpress);
                 string srcColumn = string.Empty;
@@ -943,12 +942,10 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             if (CurrentSrcRow == null || CurrentDesRow == null)
                 return;
 
-            DataRow[] rows = desRows;
-
             int[] srcSelectedIndices = grvSrc.GetSelectedRows();
             // Progress is shown only for batch linking. Hide is still called in the single-pair
             // case.
-            if (rows.Length > 1 || srcSelectedIndices.Length > 1)
+            if (desRows.Length > 1 || srcSelectedIndices.Length > 1)
             {
                 StaticProgress.Show("正在关联数据，请稍后......");
             }
@@ -957,7 +954,7 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             foreach (int i in srcSelectedIndices)
             {
                 DataRow srcRow = grvSrc.GetDataRow(i);
-                foreach (DataRow desRow in rows)
+                foreach (DataRow desRow in desRows)
                 {
                     try
                     {
@@ -966,7 +963,7 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
                     catch (Exception ex)
                     {
                         LogRecorder.WriteError(new LogMessage("数据关联已经存在源数据：" + srcRow + "目标表：" + desRow, ex));
-                        if (srcSelectedIndices.Length == 1 && rows.Length == 1)
+                        if (srcSelectedIndices.Length == 1 && desRows.Length == 1)
                         {
                             SysMessageBox.ShowInformation(ex.Message);
                         }
@@ -1111,10 +1108,10 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             attributeTab.Text = "属性";
 
             //判断是否建新数据对比
-            CtrlDataCompareBase ctrlAttribute
+            CtrlAccountProject ctrlAttribute
                  = CtrlAccountProject.GetInstance(dataCompare, m_IsNewAccountCompare);
-            ((CtrlAccountProject)ctrlAttribute).InitControlStatue(m_IsNewAccountCompare);
-            ((CtrlAccountProject)ctrlAttribute).OperationHandler = operationHanlder;
+            ctrlAttribute.InitControlStatue(m_IsNewAccountCompare);
+            ctrlAttribute.OperationHandler = operationHanlder;
 
             attributeTab.Controls.Add(ctrlAttribute);
             ctrlAttribute.Dock = DockStyle.Fill;
@@ -1129,7 +1126,7 @@ namespace ZENROVIA.Audit.DataCompare.UIForm
             if (m_IsNewAccountCompare)
             {
 
-                if (!((CtrlAccountProject)ctrlAttribute).CheckData(1))
+                if (!ctrlAttribute.CheckData(1))
                 {
                     return;
                 }

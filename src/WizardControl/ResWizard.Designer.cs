@@ -14,16 +14,13 @@ namespace ZENROVIA.Audit.DataCompare.WizardControl
 	[CompilerGenerated]
 	internal class ResWizard
 	{
-		// Fields
 		private static ResourceManager resourceMan;
 		private static CultureInfo resourceCulture;
 
-		// Methods
 		internal ResWizard()
 		{
 		}
 
-		// Properties
 		[SuppressMessage("Microsoft.Globalization", "CA1303:Do not pass literals as localized parameters", MessageId="System.Resources.ResourceManager.#ctor(System.String,System.Reflection.Assembly)"), EditorBrowsable(EditorBrowsableState.Advanced)]
 		internal static ResourceManager ResourceManager
 		{
@@ -31,8 +28,7 @@ namespace ZENROVIA.Audit.DataCompare.WizardControl
 			{
 				if (object.ReferenceEquals(resourceMan, null))
 				{
-					ResourceManager manager = new ResourceManager("ZENROVIA.Audit.DataCompare.WizardControl.ResWizard", typeof(ResWizard).Assembly);
-					resourceMan = manager;
+					resourceMan = new ResourceManager("ZENROVIA.Audit.DataCompare.WizardControl.ResWizard", typeof(ResWizard).Assembly);
 				}
 				return resourceMan;
 			}
@@ -55,8 +51,7 @@ namespace ZENROVIA.Audit.DataCompare.WizardControl
 		{
 			get
 			{
-				object obj2 = ResourceManager.GetObject("ImportExportWizardFinalPage", resourceCulture);
-				return (Bitmap) obj2;
+				return (Bitmap)ResourceManager.GetObject("ImportExportWizardFinalPage", resourceCulture);
 			}
 		}
 
@@ -64,8 +59,7 @@ namespace ZENROVIA.Audit.DataCompare.WizardControl
 		{
 			get
 			{
-				object obj2 = ResourceManager.GetObject("ImportExportWizardPage", resourceCulture);
-				return (Bitmap) obj2;
+				return (Bitmap)ResourceManager.GetObject("ImportExportWizardPage", resourceCulture);
 			}
 		}
 	}
