@@ -327,15 +327,15 @@ namespace ZENROVIA.Audit.DataCompare
                 UpdateMatchedStatus(srcRow);
                 UpdateMatchedStatus(desRow);
             }
-            catch (System.Data.ConstraintException _e)
+            catch (System.Data.ConstraintException ex)
             {
-                Plover.Log.LogRecorder.WriteError(new Plover.Log.LogMessage("数据关联已经存在", _e));
-                throw new Exception("数据关联已经存在",_e);
+                Plover.Log.LogRecorder.WriteError(new Plover.Log.LogMessage("数据关联已经存在", ex));
+                throw new Exception("数据关联已经存在",ex);
             }
-            catch (Exception _e)
+            catch (Exception ex)
             {
-                Plover.Log.LogRecorder.WriteError(new Plover.Log.LogMessage("数据关联已经存在", _e));
-                throw new Exception(string.Format("匹配错误，详细信息为：{0}", _e.Message), _e);
+                Plover.Log.LogRecorder.WriteError(new Plover.Log.LogMessage("数据关联已经存在", ex));
+                throw new Exception(string.Format("匹配错误，详细信息为：{0}", ex.Message), ex);
             }
         }
         /// <summary>
@@ -475,10 +475,10 @@ namespace ZENROVIA.Audit.DataCompare
                 find[i]=dataRow.ItemArray[i].ToString();
             }
           
-            DataRowView[] dataRows0 = data.MatchedDataTable.DefaultView.FindRows(find);
-            if (dataRows0.Length > 0)
+            DataRowView[] dataRows = data.MatchedDataTable.DefaultView.FindRows(find);
+            if (dataRows.Length > 0)
             {
-                return dataRows0[0].Row;
+                return dataRows[0].Row;
             }
            
             return null;

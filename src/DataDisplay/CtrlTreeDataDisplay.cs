@@ -61,9 +61,6 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
             {
                 nodes = node.Nodes;
             }
-            else
-            {
-            }
 
             foreach (TreeListNode current in nodes)
             {
@@ -145,7 +142,7 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
         {
             if (node.ParentNode != null)
             {
-                bool flag = false;
+                bool mixed = false;
                 CheckState checkState;
                 for (int i = 0; i < node.ParentNode.Nodes.Count; i++)
                 {
@@ -160,11 +157,11 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
                     }
                     if (!check.Equals(checkState))
                     {
-                        flag = !flag;
+                        mixed = true;
                         break;
                     }
                 }
-                node.ParentNode.Tag = (flag ? CheckState.Indeterminate : check);
+                node.ParentNode.Tag = (mixed ? CheckState.Indeterminate : check);
                 this.SetCheckedParentNodes(node.ParentNode, check);
             }
         }
@@ -199,8 +196,8 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
             {
                 // The setting is a semicolon-separated list of captions; a missing key or failed
                 // split is logged at debug level and the columns stay visible.
-                String[] HideColumns = Data.Data.Variable["DesHideColumns"].Split(';');
-                this.HideColumns(HideColumns);
+                String[] captions = Data.Data.Variable["DesHideColumns"].Split(';');
+                this.HideColumns(captions);
             }
             catch (Exception ex)
             {
@@ -321,13 +318,13 @@ namespace ZENROVIA.Audit.DataCompare.DataDisplay
         private void GetChild(TreeListNode node, ref List<DataRow> row)
         {
             // A child without a DataRowView is skipped along with its whole subtree.
-            foreach (TreeListNode node1 in node.Nodes)
+            foreach (TreeListNode child in node.Nodes)
             {
-                DataRowView drwTemp = this.treeList.GetDataRecordByNode(node1) as System.Data.DataRowView;
+                DataRowView drwTemp = this.treeList.GetDataRecordByNode(child) as System.Data.DataRowView;
                 if (drwTemp != null)
                 {
                     row.Add(drwTemp.Row);
-                    GetChild(node1, ref row);
+                    GetChild(child, ref row);
                 }
             }
         }

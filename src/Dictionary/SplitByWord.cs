@@ -75,7 +75,7 @@ namespace ZENROVIA.Audit.DataCompare.Dictionary
             while (index >= 0)
             {
                 string tempString = "";
-                bool flag = false;
+                bool isTitle = false;
                 //组右括号
                 if (chars[index] == '》')
                 {
@@ -90,17 +90,17 @@ namespace ZENROVIA.Audit.DataCompare.Dictionary
 
                         if (chars[i] == '《')
                         {
-                            flag = true;
+                            isTitle = true;
                             index = i - 1;
                             break;
                         }
                     }
                 }
 
-                if (flag)       //如果找到对应的左右括号
+                if (isTitle)       //如果找到对应的左右括号
                 {
                     arrayList.Insert(0, tempString);          //那整个括号内的就是一个词
-                    flag = false;
+                    isTitle = false;
                 }
                 else
                 {

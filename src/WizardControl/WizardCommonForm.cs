@@ -203,8 +203,8 @@ namespace ZENROVIA.Audit.DataCompare.WizardControl
             Cursor = Cursors.WaitCursor; //设置等待光标,因为在下面的操作中可能要花一段时间,
             // True means a leave handler vetoed the move; the cursor is restored and the page
             // stays.
-            bool isFalse = currentPage.RaiseLeavePage();
-            if (isFalse)
+            bool cancelled = currentPage.RaiseLeavePage();
+            if (cancelled)
             {
                 if (currentCursor != null)
                 {
@@ -240,8 +240,8 @@ namespace ZENROVIA.Audit.DataCompare.WizardControl
             Cursor currentCursor = Cursor;
             Cursor = Cursors.WaitCursor; //设置等待光标,因为在下面的操作中可能要花一段时间,
             // True vetoes going back, in the same way as leaving forward.
-            bool isFalse = currentPage.RaiseComePage();
-            if (isFalse)
+            bool cancelled = currentPage.RaiseComePage();
+            if (cancelled)
             {
                 if (currentCursor != null)
                 {
